@@ -90,13 +90,13 @@ namespace FT2toFT3SettingsConverter
 
         /// <summary>
         /// Returns the index of the num-th occurrence (1-based), or -1 if there are fewer. num
-        /// below 1 never terminates, since cnt starts at 1 and only grows.
+        /// below 1 is never reached, since cnt starts at 1 and only grows, so it gives -1.
         /// </summary>
         public static int GetIndexOfNth(string line, char symbol, int num)
         {
             int cnt = 1;
             int index = line.IndexOf(symbol);
-            while (cnt != num)
+            while (cnt != num && index != -1)
             {
                 cnt++;
                 index = line.IndexOf(symbol, index + 1);

@@ -112,14 +112,13 @@ namespace FT2toFT3SettingsConverter
 
                 default:
                     string[] split = line.Split(' ');
-                    // A line with exactly five space-separated fields is a currency quote; note
-                    // field 0 is stored as Name and field 1 as LastTickArrayPos.
+                    // A line with exactly five space-separated fields is a currency quote.
                     if (split.Length == 5)
                     {
                         //LAST_TICK_ARRAY_POS USDCHF 1.27202 2013.12.06 07:32:01
                         LastStateDatCurrency cur = new LastStateDatCurrency();
-                        cur.LastTickArrayPos = split[1];
-                        cur.Name = split[0];
+                        cur.LastTickArrayPos = split[0];
+                        cur.Name = split[1];
                         cur.LastCurrencyQuotation = split[2];
                         cur.QuotationDate = split[3] + " " + split[4];
                         Currencies.Add(cur);
@@ -130,11 +129,9 @@ namespace FT2toFT3SettingsConverter
                     }
                     else
                     {
-                        // Unlike HistoryListSize, the whole line is kept, not just the value after
-                        // '='.
                         if (line.ToLower().Contains("openposlistsize"))
                         {
-                            OpenPosListSize = line;
+                            OpenPosListSize = GetValueAfterEqualSign(line);
                             _isOpenPosList = true;
                         }
 
@@ -148,11 +145,11 @@ namespace FT2toFT3SettingsConverter
                             rec.OrderID = Helper.GetOneEntity(ref work).Replace("#", "");//#23952
                             rec.OrderOpenDate = Helper.GetDateTime(ref work);//2014.07.09 16:54 
                             // The order type is the letters and spaces before the next digit,
-                            // which allows multi-word types; it keeps a trailing space.
+                            // which allows multi-word types.
                             Match m = Regex.Match(work, @"[a-zA-Z\s]*?(?=\d)");
                             if (m.Success)
                             {
-                                rec.OrderType = m.Value;//sell  
+                                rec.OrderType = m.Value.Trim();//sell
                                 work = work.Remove(0, m.Length).Trim();
                             }
                             rec.Lot = Helper.GetOneEntity(ref work);//1       
@@ -165,8 +162,6 @@ namespace FT2toFT3SettingsConverter
                             rec.Swap = Helper.GetOneEntity(ref work);//0.0       
                             rec.ProfitUsd = Helper.GetOneEntity(ref work);//-0.001   
                             rec.ProfitPoints = Helper.GetOneEntity(ref work);//22     
-                            // This field is read only to advance past it.
-                            Helper.GetOneEntity(ref work);//unused field
                             rec.MaxEquity = Helper.GetOneEntity(ref work);//0.3   
                             rec.MinEquity = Helper.GetOneEntity(ref work);//0.3     
                             // The comment is the text between the first two double quotes, so a
