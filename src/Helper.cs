@@ -11,10 +11,7 @@ namespace FT2toFT3SettingsConverter
         /// </summary>
         public static LineType GetLineTypeByText(string type)
         {
-            int typeId = int.Parse(type);
-            LineType lineType = (LineType)typeId;
-
-            return lineType;
+            return (LineType)int.Parse(type);
         }
 
         public static ToolType GetToolTypeByString(string type)

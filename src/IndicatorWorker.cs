@@ -46,8 +46,7 @@ namespace FT2toFT3SettingsConverter
                     // One bad DLL is logged and skipped so the rest still load.
                     try
                     {
-                        IndicatorParameters indName = new IndicatorParameters(filePath);
-                        _indicatorsList.Add(indName);
+                        _indicatorsList.Add(new IndicatorParameters(filePath));
                     }
                     catch (Exception ex)
                     {
