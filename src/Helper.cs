@@ -55,21 +55,21 @@ namespace FT2toFT3SettingsConverter
         /// </summary>
         public static string GetOneEntity(ref string workLine)
         {
-            int numIndex = workLine.IndexOf(' ');
-            string num = string.Empty;
+            int spaceIndex = workLine.IndexOf(' ');
+            string entity;
             int removeLength;
-            if (numIndex == -1)
+            if (spaceIndex == -1)
             {
-                num = workLine;
+                entity = workLine;
                 removeLength = workLine.Length;
             }
             else
             {
-                num = workLine.Substring(0, numIndex);
-                removeLength = numIndex + 1;
+                entity = workLine.Substring(0, spaceIndex);
+                removeLength = spaceIndex + 1;
             }
             workLine = workLine.Remove(0, removeLength);
-            return num;
+            return entity;
         }
 
         /// <summary>
@@ -107,13 +107,13 @@ namespace FT2toFT3SettingsConverter
             // Trimming first means a trailing CRLF never leaves an empty final entity.
             workLine = workLine.Trim();
             int newLineIndex = workLine.IndexOf("\r\n", StringComparison.Ordinal);
-            var num = workLine;
+            var entity = workLine;
             if (newLineIndex == -1)
             {
                 workLine = string.Empty;
-                return num;
+                return entity;
             }
-            num = workLine.Substring(0, newLineIndex);
+            entity = workLine.Substring(0, newLineIndex);
             var charsToRemove = newLineIndex + 2;
             // Removal is capped at Length-1, so one trailing character can remain rather than
             // throwing.
@@ -122,7 +122,7 @@ namespace FT2toFT3SettingsConverter
                 charsToRemove = workLine.Length - 1;
             }
             workLine = workLine.Remove(0, charsToRemove);
-            return num;
+            return entity;
         }
 
         public static string GetColor(string color)

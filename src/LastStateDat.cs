@@ -168,9 +168,9 @@ namespace FT2toFT3SettingsConverter
                             // comment containing a quote is cut short and the remainder ends up in
                             // MagicNumber.
                             work = work.Remove(0, work.IndexOf('"') + 1);
-                            int firstQuotesIndex = work.IndexOf('"');
-                            rec.Comment = work.Substring(0, firstQuotesIndex);//""       
-                            work = work.Remove(0, firstQuotesIndex + 1);
+                            int closingQuoteIndex = work.IndexOf('"');
+                            rec.Comment = work.Substring(0, closingQuoteIndex);//""       
+                            work = work.Remove(0, closingQuoteIndex + 1);
                             rec.MagicNumber = work.Trim();//0
                             // "empty" in the file marks a record with no currency.
                             if (rec.Currency == "empty")
