@@ -6,7 +6,7 @@ using FT2toFT3SettingsConverter;
 namespace Example
 {
     /// <summary>
-    /// Runs each job of the library on the files given: Program folder stateFile toolsFile.
+    /// Runs each part of the library on the files given: Program folder stateFile toolsFile.
     /// </summary>
     public static class Program
     {
